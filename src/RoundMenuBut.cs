@@ -59,7 +59,7 @@ public class RoundMenuBut : MonoBehaviour {
             if (Input.GetTouch(0).phase == TouchPhase.Began) {
                 a = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                 b = Physics2D.Raycast(a.origin, a.direction);
-                if (!RuntimeServices.EqualityOperator(b, null)) {
+                if (!RuntimeServices.EqualityOperator(b.collider, null)) {
                     // A tap on this object opens the menu only while it is closed. The other
                     // entries react only while it is open.
                     if (b.collider.name == name && IsMenu == 0) {

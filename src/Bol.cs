@@ -94,7 +94,7 @@ public class Bol : MonoBehaviour
     {
     WinCount++;
     SetZ(WinFon, -5.5f);
-    if (PlayerPrefs.GetInt("EffectSound")==1)
+    if (PlayerPrefs.GetInt("EffectSound")==1 && WinCount == 1)
                                        Instantiate(WinSound, transform.position ,transform.rotation); 
     GameObject SoundSong1 = GameObject.Find("SoundSong1");
    
@@ -185,8 +185,8 @@ public class Bol : MonoBehaviour
     // Shrinks 0.02 a frame; after 60 frames scale has fallen by 1.2, then the level leaves.
     if (TochHoles == 1)
     {
-    Destroy(GetComponent<Rigidbody>());
-    Destroy(GetComponent<Collider>());
+    Destroy(GetComponent<Rigidbody2D>());
+    Destroy(GetComponent<Collider2D>());
     transform.localScale -= new Vector3(0.02f,0.02f,0f);
     Umensenie++;
     }

@@ -120,8 +120,7 @@ SetEffectSound();
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
-// Translate adds -7 to z on every tap instead of setting it, so repeated taps push it further
-// forward until a cancelled touch restores z to 2.
+// Translate adds -7 to z instead of setting it; the touch's end restores z to 2.
 ActButResume.transform.Translate(0,0,-7);
 MenuDeactivate();
 
@@ -172,8 +171,8 @@ int temp_z_2 = -7;
 
     }
   }
-// Only a cancelled touch restores these highlights; a normally ended touch leaves them in front.
-if(Input.GetTouch(0).phase == TouchPhase.Canceled)
+// A touch that ends or is cancelled puts these highlights back.
+if(Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
       {
 int temp_z_3 = 2;
     Vector3 temp_var_3 = MenuAct.transform.position;

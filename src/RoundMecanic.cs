@@ -72,7 +72,7 @@ public class RoundMecanic : MonoBehaviour {
                     string roundNumber = null;
                     if (buttonName.Length == 3) roundNumber = string.Concat(buttonName[1], buttonName[2]);
                     if (buttonName.Length == 2) roundNumber = buttonName[1].ToString();
-                    if (int.Parse(roundNumber) <= TotalRound) Application.LoadLevel(buttonName);
+                    if (roundNumber != null && int.Parse(roundNumber) <= TotalRound) Application.LoadLevel(buttonName);
                 }
             }
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,13 +7,6 @@ public class MapTests : Game
 {
     static float[] Markers(int round) =>
         new[] { "MenuRoundYes", "MenuRound01", "MenuRound02", "MenuRound03" }.Select(m => Z(round + m)).ToArray();
-
-    /// <summary>
-    /// RoundMecanic takes a tap on a settings item for a round button too: its int.Parse(null)
-    /// throws, and the engine logs that and goes on, as the first commit has it.
-    /// </summary>
-    static void ForgetItemParseErrors() =>
-        Host.Errors.RemoveAll(e => e is ArgumentNullException && e.StackTrace.Contains("RoundMecanic.Update"));
 
     [Fact]
     public void TitleTapOnPlayLoadsTheRoundMapAfter20Frames()
@@ -106,7 +98,6 @@ public class MapTests : Game
         Assert.Equal(2, Z("ActButResume"));
         Tap("SoundCol");
         Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-        ForgetItemParseErrors();
     }
 
     [Fact]
@@ -117,6 +108,5 @@ public class MapTests : Game
         Tap("ExitCol");
         Assert.True(Host.HasQuit);
         Assert.Equal(-7, Z("ActButExit"));
-        ForgetItemParseErrors();
     }
 }

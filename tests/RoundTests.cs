@@ -16,19 +16,19 @@ public class RoundTests : Game
             item => Assert.Equal(-7, Z(item)));
         Assert.All(new[] { "ButSound", "ButEffectSound", "ButResume", "ButRestart", "ButMein", "ButExit" },
             item => Assert.Equal(-6.5f, Z(item)));
-        Touch("MenuBut", TouchPhase.Ended);
-        Assert.Equal(-7, Z("MenuAct"));
         Touch("MenuBut", TouchPhase.Canceled);
         Assert.Equal(2, Z("MenuAct"));
 
         TogglesMusicAndEffectsBothWays();
 
-        Tap("ResumeCol");
+        Touch("ResumeCol", TouchPhase.Began);
         Assert.Equal((-5f, 2f, 2f), (Z("ActButResume"), Z("SoundCol"), Z("ButResume")));
-        Touch("MenuBut", TouchPhase.Canceled);
+        Touch("ResumeCol", TouchPhase.Ended);
         Assert.Equal(2, Z("ActButResume"));
         Tap("SoundCol");
         Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
+        Tap("MenuBut");
+        Assert.Equal(2, Z("MenuAct"));
     }
 
     [Theory]
@@ -65,8 +65,10 @@ public class RoundTests : Game
         Player.Move(Find("Bol"), 4, 0);
         Assert.Equal(-9, Z("RoundLost1"));
         Assert.Equal((1, 1, 0), (Count("SmehSound(Clone)"), Count("LostRoundSound(Clone)"), Count("SoundSong1")));
-        Player.Wait(59);
-        Assert.Equal("B1", Host.SceneName);
+        Player.Wait(1);
+        Player.Move(Find("Bol"), 2, 0);
+        Player.Wait(57);
+        Assert.Equal(("B1", 1f, 0), (Host.SceneName, Z("WinFon"), PlayerPrefs.GetInt("TotalRound")));
         Assert.Equal(1 - 59 * 0.02f, Find("Bol").transform.localScale.x, 3);
         Player.Wait(1);
         Assert.Equal("00", Host.SceneName);
@@ -101,7 +103,7 @@ public class RoundTests : Game
         Assert.Equal((-5.5f, 0), (Z("WinFon"), Count("SoundSong1")));
         Assert.Equal((2, 2), (PlayerPrefs.GetInt("TotalRound"), PlayerPrefs.GetInt("B2")));
         Player.Wait(58);
-        Assert.Equal((1f, 0), (Z("FirstStar"), Animator("Oreol01", "IsOreol")));
+        Assert.Equal((1f, 0, 1), (Z("FirstStar"), Animator("Oreol01", "IsOreol"), Count("WinSound(Clone)")));
         Player.Wait(1);
         Assert.Equal((-6f, 1), (Z("FirstStar"), Animator("Oreol01", "IsOreol")));
         Player.Wait(20);

@@ -162,6 +162,5 @@ namespace UnityEngine
             Math.Abs(transform.position.y - other.transform.position.y) < (size.y + other.size.y) / 2;
     }
 
-    public class Collider : Component { }
-    public class Rigidbody : Component { }
+    public class Rigidbody2D : Component { }
 }

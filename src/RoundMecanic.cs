@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class RoundMecanic : MonoBehaviour {
@@ -56,7 +55,7 @@ public class RoundMecanic : MonoBehaviour {
             if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate((Object)SoundButton, transform.position, transform.rotation);
             Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
-            if (!RuntimeServices.EqualityOperator(hit.collider, null)) {
+            if (hit.collider != null) {
                 string buttonName = hit.collider.name;
                 // The navigation buttons end handling of this touch before the round-button logic
                 // runs.

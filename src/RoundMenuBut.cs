@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Pause menu. Items are shown or hidden only by moving them along z, with negative values in front
@@ -43,7 +42,7 @@ public class RoundMenuBut : MonoBehaviour {
         }
     }
     public virtual void Update() {
-        Debug.Log(RuntimeServices.op_Addition("Музыка в меню выставленна в", PlayerPrefs.GetInt("Sound")));
+        Debug.Log("Музыка в меню выставленна в" + PlayerPrefs.GetInt("Sound"));
         if (Input.touchCount > 0) {
             Ray a;
             RaycastHit2D b;
@@ -59,7 +58,7 @@ public class RoundMenuBut : MonoBehaviour {
             if (Input.GetTouch(0).phase == TouchPhase.Began) {
                 a = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                 b = Physics2D.Raycast(a.origin, a.direction);
-                if (!RuntimeServices.EqualityOperator(b.collider, null)) {
+                if (b.collider != null) {
                     // A tap on this object opens the menu only while it is closed. The other
                     // entries react only while it is open.
                     if (b.collider.name == name && IsMenu == 0) {

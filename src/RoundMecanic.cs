@@ -52,7 +52,7 @@ public class RoundMecanic : MonoBehaviour {
             }
         }
         if (Input.touchCount > 0) if (Input.GetTouch(0).phase == TouchPhase.Began) {
-            if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate((Object)SoundButton, transform.position, transform.rotation);
+            if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton, transform.position, transform.rotation);
             Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
             if (hit.collider != null) {

@@ -36,7 +36,7 @@ public class RoundMenuBut : MonoBehaviour {
             PlayerPrefs.SetInt("EffectSound", 1);
         }
         if (PlayerPrefs.GetInt("Sound") == 1) {
-            SoundSong1 = (GameObject)Instantiate((Object)SoundSong, transform.position, transform.rotation);
+            SoundSong1 = (GameObject)Instantiate(SoundSong, transform.position, transform.rotation);
             // SetSound looks the music object up by this exact name, so the name must match.
             SoundSong1.name = "SoundSong1";
         }
@@ -44,58 +44,41 @@ public class RoundMenuBut : MonoBehaviour {
     public virtual void Update() {
         Debug.Log("Музыка в меню выставленна в" + PlayerPrefs.GetInt("Sound"));
         if (Input.touchCount > 0) {
-            Ray a;
-            RaycastHit2D b;
-            GameObject c, d, e, f, g;
-            int h;
-            Vector3 i;
-            int j;
-            Vector3 k;
-            int l;
-            Vector3 m;
-            int n;
-            Vector3 o;
             if (Input.GetTouch(0).phase == TouchPhase.Began) {
-                a = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-                b = Physics2D.Raycast(a.origin, a.direction);
-                if (b.collider != null) {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
+                if (hit.collider != null) {
                     // A tap on this object opens the menu only while it is closed. The other
                     // entries react only while it is open.
-                    if (b.collider.name == name && IsMenu == 0) {
-                        if (PlayerPrefs.GetInt("EffectSound") == 1) c = (GameObject)Instantiate((Object)SoundButton3, transform.position, transform.rotation);
+                    if (hit.collider.name == name && IsMenu == 0) {
+                        if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton3, transform.position, transform.rotation);
                         // A z of -7 brings the pressed-state graphic forward until the touch ends.
-                        h = -7;
-                        i = MenuAct.transform.position;
-                        float r;
-                        i.z = r = h;
-                        Vector3 s;
-                        MenuAct.transform.position = s = i;
+                        Vector3 position = MenuAct.transform.position;
+                        position.z = -7;
+                        MenuAct.transform.position = position;
                         MenuActivate();
                         IsMenu = 1;
                     }
-                    if (b.collider.name == "SoundCol" && IsMenu == 1) {
-                        if (PlayerPrefs.GetInt("EffectSound") == 1) d = (GameObject)Instantiate((Object)SoundButton3, transform.position, transform.rotation);
+                    if (hit.collider.name == "SoundCol" && IsMenu == 1) {
+                        if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton3, transform.position, transform.rotation);
                         SetSound();
                     }
-                    if (b.collider.name == "EffectSoundCol" && IsMenu == 1) {
-                        if (PlayerPrefs.GetInt("EffectSound") == 1) e = (GameObject)Instantiate((Object)SoundButton3, transform.position, transform.rotation);
+                    if (hit.collider.name == "EffectSoundCol" && IsMenu == 1) {
+                        if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton3, transform.position, transform.rotation);
                         SetEffectSound();
                     }
-                    if (b.collider.name == "ResumeCol" && IsMenu == 1) {
-                        if (PlayerPrefs.GetInt("EffectSound") == 1) f = (GameObject)Instantiate((Object)SoundButton3, transform.position, transform.rotation);
+                    if (hit.collider.name == "ResumeCol" && IsMenu == 1) {
+                        if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton3, transform.position, transform.rotation);
                         // Shows the pressed Resume graphic. Its z is reset to 2 when the touch
                         // ends.
                         ActButResume.transform.Translate(0, 0, -7);
                         MenuDeactivate();
                     }
-                    if (b.collider.name == "ExitCol" && IsMenu == 1) {
-                        if (PlayerPrefs.GetInt("EffectSound") == 1) g = (GameObject)Instantiate((Object)SoundButton3, transform.position, transform.rotation);
-                        j = -7;
-                        k = ActButExit.transform.position;
-                        float t;
-                        k.z = t = j;
-                        Vector3 u;
-                        ActButExit.transform.position = u = k;
+                    if (hit.collider.name == "ExitCol" && IsMenu == 1) {
+                        if (PlayerPrefs.GetInt("EffectSound") == 1) Instantiate(SoundButton3, transform.position, transform.rotation);
+                        Vector3 position = ActButExit.transform.position;
+                        position.z = -7;
+                        ActButExit.transform.position = position;
                         // IsMenu is cleared before quitting the application.
                         IsMenu = 0;
                         Exit();
@@ -105,18 +88,12 @@ public class RoundMenuBut : MonoBehaviour {
             // On release, MenuAct and the Resume highlight go back to z 2. The pressed look
             // therefore lasts only while the finger is down.
             if (Input.GetTouch(0).phase == TouchPhase.Ended) {
-                l = 2;
-                m = MenuAct.transform.position;
-                float v;
-                m.z = v = l;
-                Vector3 w;
-                MenuAct.transform.position = w = m;
-                n = 2;
-                o = ActButResume.transform.position;
-                float x;
-                o.z = x = n;
-                Vector3 y;
-                ActButResume.transform.position = y = o;
+                Vector3 position = MenuAct.transform.position;
+                position.z = 2;
+                MenuAct.transform.position = position;
+                position = ActButResume.transform.position;
+                position.z = 2;
+                ActButResume.transform.position = position;
             }
         }
     }

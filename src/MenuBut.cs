@@ -67,24 +67,23 @@ Debug.Log("Музыка в раунде выставленна в"+PlayerPrefs.G
       if (Input.GetTouch(0).phase == TouchPhase.Began)
       {
           Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);
-          RaycastHit2D touch = Physics2D.Raycast (ray.origin, ray.direction);
-          if(touch.collider != null)
+          RaycastHit2D hit = Physics2D.Raycast (ray.origin, ray.direction);
+          if(hit.collider != null)
           {
      // Opening plays the click before the menu is drawn, so the click follows the old effects
      // setting.
-     if(touch.collider.name == this.name && IsMenu == 0)//Если кнопка из всего меню
+     if(hit.collider.name == this.name && IsMenu == 0)//Если кнопка из всего меню
      {
    if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
 
-int temp_z_1 = -7;
-    Vector3 temp_var_1 = MenuAct.transform.position;
-    temp_var_1.z = temp_z_1;
-    MenuAct.transform.position = temp_var_1;
+    Vector3 position = MenuAct.transform.position;
+    position.z = -7;
+    MenuAct.transform.position = position;
 
 
 MenuActivate();
@@ -92,31 +91,31 @@ MenuActivate();
 // while the menu opens.
 IsMenu = 1;
     }
-    if(touch.collider.name == "SoundCol" && IsMenu == 1)//если кнопка звука
+    if(hit.collider.name == "SoundCol" && IsMenu == 1)//если кнопка звука
    {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
 SetSound();
 }
- if(touch.collider.name == "EffectSoundCol" && IsMenu == 1)//если кнопка звука
+ if(hit.collider.name == "EffectSoundCol" && IsMenu == 1)//если кнопка звука
    {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
 SetEffectSound();
 }
-    if(touch.collider.name == "ResumeCol" && IsMenu == 1)
+    if(hit.collider.name == "ResumeCol" && IsMenu == 1)
     {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
@@ -125,11 +124,11 @@ ActButResume.transform.Translate(0,0,-7);
 MenuDeactivate();
 
     }
-if(touch.collider.name == "RestartCol" && IsMenu == 1)
+if(hit.collider.name == "RestartCol" && IsMenu == 1)
     {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
@@ -138,30 +137,29 @@ ActButRestart.transform.Translate(0,0,-7);
 Restart();
 
 }
-if(touch.collider.name == "MeinCol" && IsMenu == 1)
+if(hit.collider.name == "MeinCol" && IsMenu == 1)
     {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
 ButMein1.transform.Translate(0,0,-7);
 Mein();
 }
-if(touch.collider.name == "ExitCol" && IsMenu == 1)
+if(hit.collider.name == "ExitCol" && IsMenu == 1)
     {
  if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundBut5,
+                       Instantiate (SoundBut5,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }
 
-int temp_z_2 = -7;
-    Vector3 temp_var_2 = ActButExit.transform.position;
-    temp_var_2.z = temp_z_2;
-    ActButExit.transform.position = temp_var_2;
+    Vector3 position = ActButExit.transform.position;
+    position.z = -7;
+    ActButExit.transform.position = position;
 
     // Cleared before quitting, since Application.Quit does nothing in the editor and play
     // continues.
@@ -174,20 +172,17 @@ int temp_z_2 = -7;
 // A touch that ends or is cancelled puts these highlights back.
 if(Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
       {
-int temp_z_3 = 2;
-    Vector3 temp_var_3 = MenuAct.transform.position;
-    temp_var_3.z = temp_z_3;
-    MenuAct.transform.position = temp_var_3;
+    Vector3 position = MenuAct.transform.position;
+    position.z = 2;
+    MenuAct.transform.position = position;
 
-int temp_z_4 = 2;
-    Vector3 temp_var_4 = ActButResume.transform.position;
-    temp_var_4.z = temp_z_4;
-    ActButResume.transform.position = temp_var_4;
+    position = ActButResume.transform.position;
+    position.z = 2;
+    ActButResume.transform.position = position;
 
-int temp_z_5 = 2;
-    Vector3 temp_var_5 = ButMein1.transform.position;
-    temp_var_5.z = temp_z_5;
-    ButMein1.transform.position = temp_var_5;
+    position = ButMein1.transform.position;
+    position.z = 2;
+    ButMein1.transform.position = position;
 }
 
     }
@@ -206,76 +201,62 @@ void PauseSetDeact()
 /// </summary>
 void MenuActivate()//активация меню настроек
 {
-int temp_z_1 = -7;
-    Vector3 temp_var_1 = SoundCol.transform.position;
-    temp_var_1.z = temp_z_1;
-    SoundCol.transform.position = temp_var_1;
-int temp_z_2 = -7;
-    Vector3 temp_var_2 = EffectSoundCol.transform.position;
-    temp_var_2.z = temp_z_2;
-    EffectSoundCol.transform.position = temp_var_2;
-int temp_z_3 = -7;
-    Vector3 temp_var_3 = ResumeCol.transform.position;
-    temp_var_3.z = temp_z_3;
-    ResumeCol.transform.position = temp_var_3;
-int temp_z_4 = -7;
-    Vector3 temp_var_4 = RestartCol.transform.position;
-    temp_var_4.z = temp_z_4;
-    RestartCol.transform.position = temp_var_4;
-int temp_z_5 = -7;
-    Vector3 temp_var_5 = MeinCol.transform.position;
-    temp_var_5.z = temp_z_5;
-    MeinCol.transform.position = temp_var_5;
-int temp_z_6 = -7;
-    Vector3 temp_var_6 = ExitCol.transform.position;
-    temp_var_6.z = temp_z_6;
-    ExitCol.transform.position = temp_var_6;
+    Vector3 position = SoundCol.transform.position;
+    position.z = -7;
+    SoundCol.transform.position = position;
+    position = EffectSoundCol.transform.position;
+    position.z = -7;
+    EffectSoundCol.transform.position = position;
+    position = ResumeCol.transform.position;
+    position.z = -7;
+    ResumeCol.transform.position = position;
+    position = RestartCol.transform.position;
+    position.z = -7;
+    RestartCol.transform.position = position;
+    position = MeinCol.transform.position;
+    position.z = -7;
+    MeinCol.transform.position = position;
+    position = ExitCol.transform.position;
+    position.z = -7;
+    ExitCol.transform.position = position;
 
 // Only one icon of each toggle pair is shown; with the key unset (0) neither appears.
 if(PlayerPrefs.GetInt("Sound") == 1)
 {
-    float temp_z_7 = -6.5f;
-    Vector3 temp_var_7 = ButSound.transform.position;
-    temp_var_7.z = temp_z_7;
-    ButSound.transform.position = temp_var_7;
+    position = ButSound.transform.position;
+    position.z = -6.5f;
+    ButSound.transform.position = position;
 }
 else if(PlayerPrefs.GetInt("Sound") == 2)
 {
-    float temp_z_8 = -6.5f;
-    Vector3 temp_var_8 = ButSound1.transform.position;
-    temp_var_8.z = temp_z_8;
-    ButSound1.transform.position = temp_var_8;
+    position = ButSound1.transform.position;
+    position.z = -6.5f;
+    ButSound1.transform.position = position;
 }
 if(PlayerPrefs.GetInt("EffectSound") == 1)
 {
-    float temp_z_9 = -6.5f;
-    Vector3 temp_var_9 = ButEffectSound.transform.position;
-    temp_var_9.z = temp_z_9;
-    ButEffectSound.transform.position = temp_var_9;
+    position = ButEffectSound.transform.position;
+    position.z = -6.5f;
+    ButEffectSound.transform.position = position;
 }
 else if(PlayerPrefs.GetInt("EffectSound") == 2)
 {
-    float temp_z_10 = -6.5f;
-    Vector3 temp_var_10 = ButEffectSound1.transform.position;
-    temp_var_10.z = temp_z_10;
-    ButEffectSound1.transform.position = temp_var_10;
+    position = ButEffectSound1.transform.position;
+    position.z = -6.5f;
+    ButEffectSound1.transform.position = position;
 }
-    float temp_z_11 = -6.5f;
-    Vector3 temp_var_11 = ButResume.transform.position;
-    temp_var_11.z = temp_z_11;
-    ButResume.transform.position = temp_var_11;
-    float temp_z_12 = -6.5f;
-    Vector3 temp_var_12 = ButRestart.transform.position;
-    temp_var_12.z = temp_z_12;
-    ButRestart.transform.position = temp_var_12;
-    float temp_z_13 = -6.5f;
-    Vector3 temp_var_13 = ButMein.transform.position;
-    temp_var_13.z = temp_z_13;
-    ButMein.transform.position = temp_var_13;
-    float temp_z_14 = -6.5f;
-    Vector3 temp_var_14 = ButExit.transform.position;
-    temp_var_14.z = temp_z_14;
-    ButExit.transform.position = temp_var_14;
+    position = ButResume.transform.position;
+    position.z = -6.5f;
+    ButResume.transform.position = position;
+    position = ButRestart.transform.position;
+    position.z = -6.5f;
+    ButRestart.transform.position = position;
+    position = ButMein.transform.position;
+    position.z = -6.5f;
+    ButMein.transform.position = position;
+    position = ButExit.transform.position;
+    position.z = -6.5f;
+    ButExit.transform.position = position;
 }
 
 /// <summary>
@@ -283,62 +264,48 @@ else if(PlayerPrefs.GetInt("EffectSound") == 2)
 /// </summary>
 void MenuDeactivate()//для дис-ции меню
 {
-int temp_z_1 = 2;
-    Vector3 temp_var_1 = SoundCol.transform.position;
-    temp_var_1.z = temp_z_1;
-    SoundCol.transform.position = temp_var_1;
-int temp_z_2 = 2;
-    Vector3 temp_var_2 = EffectSoundCol.transform.position;
-    temp_var_2.z = temp_z_2;
-    EffectSoundCol.transform.position = temp_var_2;
-int temp_z_3 = 2;
-    Vector3 temp_var_3 = ResumeCol.transform.position;
-    temp_var_3.z = temp_z_3;
-    ResumeCol.transform.position = temp_var_3;
-int temp_z_4 = 2;
-    Vector3 temp_var_4 = RestartCol.transform.position;
-    temp_var_4.z = temp_z_4;
-    RestartCol.transform.position = temp_var_4;
-int temp_z_5 = 2;
-    Vector3 temp_var_5 = MeinCol.transform.position;
-    temp_var_5.z = temp_z_5;
-    MeinCol.transform.position = temp_var_5;
-int temp_z_6 = 2;
-    Vector3 temp_var_6 = ExitCol.transform.position;
-    temp_var_6.z = temp_z_6;
-    ExitCol.transform.position = temp_var_6;
-int temp_z_7 = 2;
-    Vector3 temp_var_7 = ButSound.transform.position;
-    temp_var_7.z = temp_z_7;
-    ButSound.transform.position = temp_var_7;
-int temp_z_8 = 2;
-    Vector3 temp_var_8 = ButEffectSound.transform.position;
-    temp_var_8.z = temp_z_8;
-    ButEffectSound.transform.position = temp_var_8;
-int temp_z_9 = 2;
-    Vector3 temp_var_9 = ButSound1.transform.position;
-    temp_var_9.z = temp_z_9;
-    ButSound1.transform.position = temp_var_9;
-int temp_z_10 = 2;
-    Vector3 temp_var_10 = ButEffectSound1.transform.position;
-    temp_var_10.z = temp_z_10;
-    ButEffectSound1.transform.position = temp_var_10;
-int temp_z_11 = 2;
-    Vector3 temp_var_11 = ButResume.transform.position;
-    temp_var_11.z = temp_z_11;
-    ButResume.transform.position = temp_var_11;
-int temp_z_12 = 2;
-    Vector3 temp_var_12 = ButRestart.transform.position;
-    temp_var_12.z = temp_z_12;
-    ButRestart.transform.position = temp_var_12;
-int temp_z_13 = 2;
-    Vector3 temp_var_13 = ButMein.transform.position;
-    temp_var_13.z = temp_z_13;
-    ButMein.transform.position = temp_var_13;
-int temp_z_14 = 2;
-    Vector3 temp_var_14 = ButExit.transform.position;
-    temp_var_14.z = temp_z_14;
-    ButExit.transform.position = temp_var_14;
+    Vector3 position = SoundCol.transform.position;
+    position.z = 2;
+    SoundCol.transform.position = position;
+    position = EffectSoundCol.transform.position;
+    position.z = 2;
+    EffectSoundCol.transform.position = position;
+    position = ResumeCol.transform.position;
+    position.z = 2;
+    ResumeCol.transform.position = position;
+    position = RestartCol.transform.position;
+    position.z = 2;
+    RestartCol.transform.position = position;
+    position = MeinCol.transform.position;
+    position.z = 2;
+    MeinCol.transform.position = position;
+    position = ExitCol.transform.position;
+    position.z = 2;
+    ExitCol.transform.position = position;
+    position = ButSound.transform.position;
+    position.z = 2;
+    ButSound.transform.position = position;
+    position = ButEffectSound.transform.position;
+    position.z = 2;
+    ButEffectSound.transform.position = position;
+    position = ButSound1.transform.position;
+    position.z = 2;
+    ButSound1.transform.position = position;
+    position = ButEffectSound1.transform.position;
+    position.z = 2;
+    ButEffectSound1.transform.position = position;
+    position = ButResume.transform.position;
+    position.z = 2;
+    ButResume.transform.position = position;
+    position = ButRestart.transform.position;
+    position.z = 2;
+    ButRestart.transform.position = position;
+    position = ButMein.transform.position;
+    position.z = 2;
+    ButMein.transform.position = position;
+    position = ButExit.transform.position;
+    position.z = 2;
+    ButExit.transform.position = position;
 
 IsMenu = 0;
 
@@ -367,42 +334,37 @@ void SetSound()//настройка громкости звука
 {
 if(PlayerPrefs.GetInt("Sound") == 1)
 {
-int temp_z_1 = -7;
-    Vector3 temp_var_1 = ButSound1.transform.position;
-    temp_var_1.z = temp_z_1;
-    ButSound1.transform.position = temp_var_1;
-int temp_z_2 = 2;
-    Vector3 temp_var_2 = ButSound.transform.position;
-    temp_var_2.z = temp_z_2;
-    ButSound.transform.position = temp_var_2;
+    Vector3 position = ButSound1.transform.position;
+    position.z = -7;
+    ButSound1.transform.position = position;
+    position = ButSound.transform.position;
+    position.z = 2;
+    ButSound.transform.position = position;
 PlayerPrefs.SetInt("Sound", 2);
 
-GameObject GoF;
-    GoF = GameObject.Find("SoundSong1");
+GameObject song = GameObject.Find("SoundSong1");
    // Destroy on a null result from Find does nothing, so turning music off when none is playing
    // has no effect beyond saving the setting.
-   Destroy(GoF);
+   Destroy(song);
 
 }
 else if(PlayerPrefs.GetInt("Sound") == 2)
 {
-int temp_z_3 = 2;
-    Vector3 temp_var_3 = ButSound1.transform.position;
-    temp_var_3.z = temp_z_3;
-    ButSound1.transform.position = temp_var_3;
-int temp_z_4 = -7;
-    Vector3 temp_var_4 = ButSound.transform.position;
-    temp_var_4.z = temp_z_4;
-    ButSound.transform.position = temp_var_4;
+    Vector3 position = ButSound1.transform.position;
+    position.z = 2;
+    ButSound1.transform.position = position;
+    position = ButSound.transform.position;
+    position.z = -7;
+    ButSound.transform.position = position;
 PlayerPrefs.SetInt("Sound", 1);
 
 
-      GameObject GoS = (GameObject)Instantiate (SoundSong,
+      GameObject song = (GameObject)Instantiate (SoundSong,
                                                              transform.position,
                                                              transform.rotation);
 
 // Renamed so the next toggle-off can find it.
-GoS.name = "SoundSong1";
+song.name = "SoundSong1";
 }
 }
 /// <summary>
@@ -412,26 +374,22 @@ void SetEffectSound()//настройка громкости звука
 {
 if(PlayerPrefs.GetInt("EffectSound") == 1)
 {
-int temp_z_1 = -7;
-    Vector3 temp_var_1 = ButEffectSound1.transform.position;
-    temp_var_1.z = temp_z_1;
-    ButEffectSound1.transform.position = temp_var_1;
-int temp_z_2 = 2;
-    Vector3 temp_var_2 = ButEffectSound.transform.position;
-    temp_var_2.z = temp_z_2;
-    ButEffectSound.transform.position = temp_var_2;
+    Vector3 position = ButEffectSound1.transform.position;
+    position.z = -7;
+    ButEffectSound1.transform.position = position;
+    position = ButEffectSound.transform.position;
+    position.z = 2;
+    ButEffectSound.transform.position = position;
 PlayerPrefs.SetInt("EffectSound", 2);
 }
 else if(PlayerPrefs.GetInt("EffectSound") == 2)
 {
-int temp_z_3 = 2;
-    Vector3 temp_var_3 = ButEffectSound1.transform.position;
-    temp_var_3.z = temp_z_3;
-    ButEffectSound1.transform.position = temp_var_3;
-int temp_z_4 = -7;
-    Vector3 temp_var_4 = ButEffectSound.transform.position;
-    temp_var_4.z = temp_z_4;
-    ButEffectSound.transform.position = temp_var_4;
+    Vector3 position = ButEffectSound1.transform.position;
+    position.z = 2;
+    ButEffectSound1.transform.position = position;
+    position = ButEffectSound.transform.position;
+    position.z = -7;
+    ButEffectSound.transform.position = position;
 PlayerPrefs.SetInt("EffectSound", 1);
 }
 }

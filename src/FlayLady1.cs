@@ -145,15 +145,15 @@ if (Input.touchCount > 0)
                 if( Input.GetTouch(i).phase == TouchPhase.Began)
                 {
    Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
-            RaycastHit2D touch = Physics2D.Raycast (ray.origin, ray.direction);
+            RaycastHit2D hit = Physics2D.Raycast (ray.origin, ray.direction);
                // The hit is matched by name, not by reference, so two objects sharing this name
                // would both die from one tap.
-               if(touch.collider != null && touch.collider.name==this.name)//если этот обьект
+               if(hit.collider != null && hit.collider.name==this.name)//если этот обьект
                 {
 // Effects play only when the stored setting is exactly 1; an unset key reads 0 and stays silent.
 if(PlayerPrefs.GetInt("EffectSound") == 1)
                                   {
-                       GameObject Go = (GameObject)Instantiate (SoundFlayLadyDead,
+                       Instantiate (SoundFlayLadyDead,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }

@@ -134,13 +134,13 @@ if (Input.touchCount > 0)
                 if( Input.GetTouch(i).phase == TouchPhase.Began)
                 {
    Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
-            RaycastHit2D touch = Physics2D.Raycast (ray.origin, ray.direction);
+            RaycastHit2D hit = Physics2D.Raycast (ray.origin, ray.direction);
                // Matched by name, so duplicate names would die together.
-               if(touch.collider != null && touch.collider.name==this.name)//если этот обьект
+               if(hit.collider != null && hit.collider.name==this.name)//если этот обьект
                 {
                 if(PlayerPrefs.GetInt("EffectSound") == 1)
                 {
-                       GameObject Go = (GameObject)Instantiate (SoundFlayLadyDead2,
+                       Instantiate (SoundFlayLadyDead2,
                                                                                 transform.position,
                                                                                 transform.rotation);
                     }

@@ -11,7 +11,7 @@ public Animator aOreol;
 
 void  Start (){
     // Assumes an Animator on the same object; without one this is null and OreolStart throws.
-    aOreol = (transform.gameObject.GetComponent("Animator")) as Animator;
+    aOreol = GetComponent("Animator") as Animator;
    }
  
  
@@ -28,7 +28,7 @@ if(OreolIs == 1){
 void IsOreol()
 {
 OreolIs = 1;
-Destroy(transform.gameObject);
+Destroy(gameObject);
 }
 
 void OreolStart()

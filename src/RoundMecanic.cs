@@ -12,8 +12,7 @@ public class RoundMecanic : MonoBehaviour {
     public GameObject ButLeft;
     public GameObject ButMenuCentre;
     public GameObject ButRight;
-    public int Dostup;
-    public RoundMecanic() => Dostup = 1;
+    public int Dostup = 1;
     public virtual void Start() {
         if (PlayerPrefs.GetInt("TotalRound") == 0) PlayerPrefs.SetInt("TotalRound", 1);
         if (PlayerPrefs.GetInt("TotalRound") != 0) TotalRound = PlayerPrefs.GetInt("TotalRound");
